@@ -124,7 +124,6 @@ public class main_menu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
-		show_Banner ();
 	
 		store_script=this.gameObject.GetComponent<store>();
         // For inserting data in level_unlocked
@@ -139,6 +138,7 @@ public class main_menu : MonoBehaviour {
         {
 			ads_obj=GameObject.FindGameObjectWithTag("ads_obj");	
 		}
+		show_Banner ();
 
 		if(GameObject.FindGameObjectWithTag ("ana_obj")!=null)
 		{
@@ -574,7 +574,7 @@ public class main_menu : MonoBehaviour {
 			{
 				PlayerPrefs.SetInt("shield_"+i,0);
 			}
-			shield_count_array[i]=1;
+			shield_count_array[i]=PlayerPrefs.GetInt("shield_"+i);
 		}
 	}
 

@@ -62,7 +62,7 @@ public class main_menu_tests
 	[Fact]
 	public void close_and_escape_open_the_quit_dialog_with_an_ad_once_no_screen_is_on_top_and_its_buttons_work()
 	{
-		start();
+		Assert.Contains("ads ShowBanner",start());
 		Assert.Contains("open https://play.google.com/store/apps/details?id=com.example.sample.naval.game",frame("click 3"));
 		Assert.Contains("open https://play.google.com/store/apps/developer?id=Sample+Developer",frame("click 4"));
 		string quit=frame("click 7");
