@@ -23,7 +23,7 @@ namespace UnityEngine
 		// The objects of the scene, in the order they were made.
 		public static List<GameObject> scene=new List<GameObject>();
 		public string tag;
-		public bool active_self=true;
+		public bool activeSelf=true;
 		List<Component> components=new List<Component>();
 
 		public GameObject(string name)
@@ -34,7 +34,7 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
-			active_self=value;
+			activeSelf=value;
 		}
 
 		public T AddComponent<T>() where T : Component, new()

@@ -132,7 +132,7 @@ public class main_menu_tests
 		Assert.Contains("load level 1\nlabel Loading...",frame("click 2"));
 		Assert.Equal("1",Application.loaded_level);
 		Assert.Equal(1,GameManager.level_no);
-		Assert.False(menu.privacybtn.active_self);
+		Assert.False(menu.privacybtn.activeSelf);
 	}
 
 	[Fact]
