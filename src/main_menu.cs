@@ -230,8 +230,8 @@ public class main_menu : MonoBehaviour {
 		// GUI.matrix scales every Rect below from the 1280x800 design space to the real screen.
 		// For example, a 1920x1200 screen gives rx = ry = 1.5, so a button at x=100 is drawn at
 		// x=150.
-		rx=((float)Screen.width)/((float)native_width);
-		ry=((float)Screen.height)/((float)native_height);
+		rx=Screen.width/native_width;
+		ry=Screen.height/native_height;
 		GUI.matrix=Matrix4x4.TRS(Vector3.zero,Quaternion.identity,new Vector3(rx,ry,1));
 
 		// The main menu buttons are drawn only when no overlay flag is set.
@@ -399,7 +399,7 @@ public class main_menu : MonoBehaviour {
 			{
 				// Mission i opens once more than i*10 levels are unlocked. For example,
 				// levels_unlocked = 11 opens missions 0 and 1.
-				if(levels_unlocked>((i) * 10))
+				if(levels_unlocked>i*10)
 				{
 					if(GUI.Button(mission_selection_btnR[i],string.Empty,mission_selection_btn[i]))
 					{
@@ -440,7 +440,7 @@ public class main_menu : MonoBehaviour {
 			// The first level of a mission is 1 + mission*10, so mission 2 covers levels 21 to 30.
 			// The loop uses level_btnR[1..10], so that array needs at least 11 entries, and entry
 			// 0 is never drawn.
-			int temp_level=(1+(selected_mission*10));
+			int temp_level=1+selected_mission*10;
 			for (int i=1; i<11;i++)
 			{
 				if(levels_unlocked>=temp_level)
@@ -450,7 +450,7 @@ public class main_menu : MonoBehaviour {
 						Camera.main.SendMessage("Click");
 						// The chosen level is stored in GameManager.level_no, and then the store
 						// screen takes over.
-						GameManager.level_no=(temp_level);
+						GameManager.level_no=temp_level;
 						store_script.is_store_selected=true;
 					}
 					GUI.Label(level_btnR[i],i.ToString(),skin.customStyles[2]);
