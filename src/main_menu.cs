@@ -290,7 +290,7 @@ public class main_menu : MonoBehaviour {
 
 		if(is_setting)
 		{
-			GUI.DrawTexture(new Rect(0,0,1280,800), bg);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height), bg);
 			GUI.DrawTexture (settings_bgR, settings_bg);
 			if(GUI.Button(soundR,string.Empty,sound_btn))
 			{
@@ -389,7 +389,7 @@ public class main_menu : MonoBehaviour {
 		//Mission Dialog
 		if(is_mission_selection)
 		{
-			GUI.DrawTexture(new Rect(0,0,1280,800), mission_selection_bg);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height), mission_selection_bg);
 			
 			GUI.DrawTexture (header_texture_levelR, header_texture_level);
 			GUI.DrawTexture (down_texture_levelR, down_texture_level);
@@ -433,7 +433,7 @@ public class main_menu : MonoBehaviour {
 
 		if(is_level_selection)
 		{
-			GUI.DrawTexture(new Rect(0,0,1280,800), level_selection_bg);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height), level_selection_bg);
 
 			GUI.DrawTexture (header_texture_levelR, header_texture_level);
 			GUI.DrawTexture (down_texture_levelR, down_texture_level);
@@ -482,7 +482,7 @@ public class main_menu : MonoBehaviour {
 		//Shield Dialog
 		if(is_shield_selection)
 		{
-			GUI.DrawTexture(new Rect(0,0,1280,800), bg);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height), bg);
 
 
 			// shield_btn and shield_btnR need max_type_of_shields entries.
@@ -535,7 +535,7 @@ public class main_menu : MonoBehaviour {
 
 		if(is_store_prompt)
 		{
-			GUI.DrawTexture(new Rect(0,0,1280,800),bg);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height),bg);
 			GUI.DrawTexture(store_prompt_bgR,store_propmt_bg);
 
 

@@ -19,7 +19,7 @@ public class store : MonoBehaviour {
 			return;
 		}
 		GUI.matrix=Matrix4x4.TRS(Vector3.zero,Quaternion.identity,new Vector3(Screen.width/native_width,Screen.height/native_height,1));
-		GUI.DrawTexture(new Rect(0,0,1280,800), store_bg);
+		GUI.DrawTexture(new Rect(0,0,native_width,native_height), store_bg);
 
 		// Back shows again the screen that the store was opened from.
 		if(GUI.Button(store_back_btnR,string.Empty,store_back_btn))
